@@ -11,6 +11,10 @@ public sealed class MessageTests
 {
     private static readonly JsonSerializerOptions Web = new(JsonSerializerDefaults.Web);
 
+    /// <summary>
+    /// Writes with the given options and reads with the case-sensitive defaults, so a name that the
+    /// options changed would not bind.
+    /// </summary>
     private static T RoundTrip<T>(T message, JsonSerializerOptions? options = null) =>
         JsonSerializer.Deserialize<T>(JsonSerializer.Serialize(message, options))!;
 
@@ -64,14 +68,13 @@ public sealed class MessageTests
         Assert.Null(back.Relay);
     }
 
-    [Theory]
-    [InlineData("relay-1")]
-    [InlineData(null)]
-    public void ApplyLocalGatewayConfigRequest_ReadsBackTheRelayId(string? relayId)
+    [Fact]
+    public void ApplyLocalGatewayConfigRequest_ReadsBackTheRelayIdOrNull()
     {
-        var message = new ApplyLocalGatewayConfigRequest(new LocalGatewayConfig(), relayId);
+        var message = new ApplyLocalGatewayConfigRequest(new LocalGatewayConfig(), "relay-1");
 
         Assert.Equal(message, RoundTrip(message));
+        Assert.Null(JsonSerializer.Deserialize<ApplyLocalGatewayConfigRequest>("""{"Config":{}}""")!.RelayId);
     }
 
     [Fact]
